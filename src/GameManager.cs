@@ -94,7 +94,7 @@ public static bool levelCleardAlive;
         storedCoins = currentCoins;
     }
    public static void NewGame () {
-        currentLevel = 60;
+        currentLevel = 1;
         currentScore = 0;
         currentCoins = 0;
     }

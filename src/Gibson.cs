@@ -658,8 +658,7 @@ public class Gibson : MonoBehaviour
 					EffectManager.Play(EffectManager.SFX_SHOT_POWER);
 
 				lineRenderer.SetPosition(0, shotOrigin);
-				// With nothing hit, the line end is direction * 100, not origin + direction * 100.
-				lineRenderer.SetPosition(1, shotDirection * 100);
+				lineRenderer.SetPosition(1, shotOrigin + shotDirection * 100);
 
 				Simulator.greatShotCounter = 0;
 				Simulator.greatShotAllowed = false;
