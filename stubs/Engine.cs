@@ -60,10 +60,15 @@ namespace UnityEngine
 			return found;
 		}
 
+		static Dictionary<(Type, string, int), MethodInfo> methods = new Dictionary<(Type, string, int), MethodInfo>();
+
 		// Calls the script's method of that name, public or private, if it has one.
 		internal static void Send (MonoBehaviour script, string message, params object[] args) {
-			MethodInfo method = script.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
-				.FirstOrDefault(m => m.Name == message && m.GetParameters().Length == args.Length);
+			(Type, string, int) key = (script.GetType(), message, args.Length);
+			MethodInfo method;
+			if (!methods.TryGetValue(key, out method))
+				methods[key] = method = key.Item1.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+					.FirstOrDefault(m => m.Name == message && m.GetParameters().Length == args.Length);
 			if (method != null) method.Invoke(script, BindingFlags.DoNotWrapExceptions, null, args, null);
 		}
 
