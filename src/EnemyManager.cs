@@ -182,8 +182,8 @@ public class EnemyManager : MonoBehaviour
 		}
 		else if (timer<200) //170-200
 		{
-			gyroPercentLimit = 40;
-			telePercentLimit = 100;
+			gyroPercentLimit = 100;
+			telePercentLimit = 60;
 		}
 		else if (timer<230) //200-230
 		{

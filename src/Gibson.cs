@@ -213,12 +213,12 @@ public class Gibson : MonoBehaviour
 				bool animCompleted;
 				bool turnSide;
 				int sectorToAim = 0;
-				int aimDirection = 0;
+				int aimDirection = horizontalDirection;
 				
 				
 				
 				// Mask 256 is layer 8 only. The tap must land on a collider in that layer to set
-				// an aim point. If it misses, sectorToAim stays 0, which is AIM_ANGLE_BOTTOM.
+				// an aim point. If it misses, sectorToAim stays 0, which is AIM_ANGLE_BOTTOM, on the same side.
 				if ((UnityEngine.Physics.Raycast(UnityEngine.Camera.main.ScreenPointToRay(Input.mousePosition), out aimHit, float.PositiveInfinity, 256 )))
 				{
 					aimPoint = new UnityEngine.Vector3(aimHit.point.x, aimHit.point.y, 0);
@@ -338,7 +338,7 @@ public class Gibson : MonoBehaviour
 					if (!animCompleted) { animation.Play("shot_" + (-22)); }
 					else { animation.PlayQueued("shot_" + (-22), QueueMode.CompleteOthers); }
 					
-					currentAnimation = ANIM_AIM_DOWN_67;
+					currentAnimation = ANIM_AIM_DOWN_22;
 					
 				}
 				else if (sectorToAim == AIM_ANGLE_RIGHT_CENTER)

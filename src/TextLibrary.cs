@@ -221,8 +221,8 @@ public class TextLibrary : MonoBehaviour {
 			textLibraryES.Add("BUEN TIRO");
 			textLibraryES.Add("SUPER DISPARO!!!");
 			textLibraryES.Add("ACCEDIENDO AL SISTEMA . . .\n\n\nINICIANDO . . .\n\n\nAREA DE ENTRENAMIENTO\n\n\nTEST DE PUNTERIA\n\n\n             NOMBRE EN CLAVE: GIBSON ");
-			textLibraryES.Add("BUEN TIRO");
-			textLibraryES.Add("SUPER DISPARO!!!");
+			textLibraryES.Add("ENTRANDO");
+			textLibraryES.Add("ENTRANDO");
 			textLibraryES.Add("-TOCA LA PANTALLA-");
 			textLibraryES.Add("TIEMPO EXTRA!!!");
 			textLibraryES.Add("TIEMPO CONGELADO!!!");

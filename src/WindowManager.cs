@@ -128,8 +128,8 @@ public class WindowManager : MonoBehaviour {
 			 // Full width, top 80% of the screen: for 1000 px height, 800 px tall.
 			 rectScreen2 = new Rect(xOrigin,yOrigin,wWindow,Screen.height-Screen.height*0.2f);
 			
-			 // Height comes out 0 for any screen size.
-			 rectScreen = new Rect(xOrigin,yOrigin,wWindow,Screen.height-Screen.height);
+			 // The whole screen.
+			 rectScreen = new Rect(xOrigin,yOrigin,wWindow,hWindow);
 		
 
 		

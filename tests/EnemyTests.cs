@@ -43,7 +43,7 @@ public class EnemyTests
 	[InlineData(60, 70, 100, 0, 0, 0)]
 	[InlineData(100, 20, 95, 100, 0, 0)]
 	[InlineData(120, 70, 0, 100, 0, 0)]
-	[InlineData(180, 0, 0, 100, 40, 0)]
+	[InlineData(180, 0, 0, 60, 100, 0)]
 	[InlineData(210, 25, 50, 0, 100, 0)]
 	[InlineData(240, 50, 0, 0, 0, 0)]
 	[InlineData(300, 17, 34, 51, 68, 85)]
