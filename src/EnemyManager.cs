@@ -151,15 +151,15 @@ public class EnemyManager : MonoBehaviour
 		// Example: at timer 210, rolls 0-24 give a capsule, 25-49 a cube and 50-99 a gyro.
 		if (timer<30) //0-30
 			capsPercentLimit = 100;
-		else if (timer<50) //30-50
+		else if (timer<40) //30-40
 		{
 			capsPercentLimit = 30;
 			rotaPercentLimit = 100;
-		}else if (timer<50) //30-50
+		}else if (timer<50) //40-50
 		{
 			capsPercentLimit = 10;
-			rotaPercentLimit = 60;
-			gyroPercentLimit = 100;
+			rotaPercentLimit = 100;
+			gyroPercentLimit = 50;
 		}else if (timer<90) //50-90
 		{
 			capsPercentLimit = 70;

@@ -39,7 +39,7 @@ public class EnemyTests
 
 	[Theory]
 	[InlineData(0, 100, 0, 0, 0, 0)]
-	[InlineData(40, 30, 0, 0, 0, 100)]
+	[InlineData(35, 30, 0, 0, 0, 100)]
 	[InlineData(60, 70, 100, 0, 0, 0)]
 	[InlineData(100, 20, 95, 100, 0, 0)]
 	[InlineData(120, 70, 0, 100, 0, 0)]
