@@ -1,9 +1,6 @@
 using UnityEngine;
 
 using System;
-using UnityScript;
-using UnityScript.Lang;
-using Boo.Lang;
 
 
 

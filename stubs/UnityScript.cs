@@ -1,5 +1,5 @@
-// Stand-in for the Unity script runtime: UnityScript's Array, and the Boo.Lang namespace that the
-// scripts import, written from what the game's scripts call.
+// Stand-in for the Unity script runtime: UnityScript's Array, written from what the game's scripts
+// call.
 using System.Collections.Generic;
 
 namespace UnityScript.Lang
@@ -12,10 +12,4 @@ namespace UnityScript.Lang
 		public void Clear () { items.Clear(); }
 		public object this[int index] { get { return items[index]; } set { items[index] = value; } }
 	}
-}
-
-namespace Boo.Lang
-{
-	// Only so that the namespace exists.
-	internal static class Runtime {}
 }
