@@ -140,7 +140,7 @@ public class EnemyManager : MonoBehaviour
 	}
 	void UpdateEnemiesPercent ()
 	{
-		float timer = (float)Simulator.timerContinuous;
+		float timer = Simulator.timerContinuous;
 		capsPercentLimit = 0;
 		cubePercentLimit = 0;
 		telePercentLimit = 0;

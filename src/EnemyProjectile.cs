@@ -22,17 +22,15 @@ public class EnemyProjectile : MonoBehaviour {
 		// Range(0,10) < 5 is a 50% chance: the spawn is shifted 0.5 right or 0.5 left.
 		if (Random.Range(0,10)<5) 
 		{
-			float tempX = thisTransform.position.x+offset;
 			Vector3 tempPosition = thisTransform.position;
-			tempPosition.x = tempX;
+			tempPosition.x += offset;
 			thisTransform.position = tempPosition;
 		}
 		else
 		{
-			float tempX = thisTransform.position.x-offset;
 			Vector3 tempPosition = thisTransform.position;
 
-			tempPosition.x = tempX;
+			tempPosition.x -= offset;
 			thisTransform.position = tempPosition;
 		}
 		
@@ -61,9 +59,8 @@ public class EnemyProjectile : MonoBehaviour {
            	}
 		}
         // Forces z back to 0 every frame to keep the object on the play plane.
-        int z=0;
 		Vector3 tempPosition = thisTransform.position;
-		tempPosition.z = z;
+		tempPosition.z = 0;
 		thisTransform.position = tempPosition;
 	}
 	

@@ -136,7 +136,6 @@ public class Gibson : MonoBehaviour
 	/// </summary>
 	public virtual void Start()
 	{
-		Gibson self = this;
 		horizontalDirection = DIR_LEFT;
 
 		thisTransform = transform;
@@ -157,7 +156,7 @@ public class Gibson : MonoBehaviour
 		
 		particlesCab.emit = false;
 		
-		lineRenderer = (LineRenderer) ((Component) transform).GetComponent("LineRenderer");
+		lineRenderer = (LineRenderer) transform.GetComponent("LineRenderer");
 		allowGreatShot = false;
 		greatShotCounter = 0;
 		greatShotTimer = 0;
@@ -170,7 +169,7 @@ public class Gibson : MonoBehaviour
 		// once so they start from a known state. The session ends on the normal gun with
 		// onShotPower false. Because the counters below are reset after these calls, the shots
 		// fired here are not counted.
-		self.DeactivateLine();
+		DeactivateLine();
 		SetFlash2();
 		ShotFlash2();
 		SetFlash1();
@@ -200,15 +199,11 @@ public class Gibson : MonoBehaviour
 				firstAnimation = true;
 			}
 			
-			UnityEngine.Vector3 mousePos = Input.mousePosition;
-			float shotOriginSecurityReticle = 0.2f;
-			
 			// Fires on release, not on press, so each tap produces a single aim.
 			if (Input.GetButtonUp("Fire1"))
 			{
 				UnityEngine.RaycastHit aimHit = new UnityEngine.RaycastHit();
 				bool animCompleted;
-				bool turnSide;
 				int sectorToAim = 0;
 				int aimDirection = horizontalDirection;
 				
@@ -220,19 +215,18 @@ public class Gibson : MonoBehaviour
 				{
 					aimPoint = new UnityEngine.Vector3(aimHit.point.x, aimHit.point.y, 0);
 					// Z is flattened to 0 so that the angle is measured in the screen plane.
-					UnityEngine.Vector3 aimVector = new UnityEngine.Vector3(((float) aimPoint.x) - ((float) eyes.position.x), ((float) aimPoint.y) - ((float) eyes.position.y), 0);
+					UnityEngine.Vector3 aimVector = new UnityEngine.Vector3(aimPoint.x - eyes.position.x, aimPoint.y - eyes.position.y, 0);
 					// Vector3.Angle returns 0..180. Multiplying by the sign of dy gives -180..180,
 					// with positive values above the eyes. Mathf.Sign(0) is 1, so a tap exactly
 					// level with the eyes counts as positive. For example, dx = 1 and dy = -1 give
 					// -45.
-					float aimAngle = UnityEngine.Vector3.Angle(aimVector, UnityEngine.Vector3.right) * UnityEngine.Mathf.Sign(((float) aimPoint.y) - ((float) eyes.position.y));
-					float roundedAngle = ((float) UnityEngine.Mathf.Round(aimAngle));
+					float aimAngle = UnityEngine.Vector3.Angle(aimVector, UnityEngine.Vector3.right) * UnityEngine.Mathf.Sign(aimPoint.y - eyes.position.y);
+					float roundedAngle = UnityEngine.Mathf.Round(aimAngle);
 					sectorToAim = GetSectorToAim(((int) roundedAngle));
 					aimDirection = GetSectorToAimDirection(sectorToAim);
 				}
 				
 				animCompleted = false;
-				turnSide = false;
 				
 				// When leaving the straight-up pose, "turn_zenith" is played backwards from its
 				// end. Any shot chosen below is then queued after it instead of cutting it off.
@@ -249,7 +243,6 @@ public class Gibson : MonoBehaviour
 				if (aimDirection != horizontalDirection)
 				{
 					animCompleted = true;
-					turnSide = true;
 					animation["turn_180_mod"].speed = 2.5f;
 					animation.Play("turn_180_mod");
 					horizontalDirection = aimDirection;
@@ -452,8 +445,6 @@ public class Gibson : MonoBehaviour
 	/// </summary>
 	public virtual int GetSectorToAimDirection(int sectorToAim)
 	{
-		int aimDirection = horizontalDirection;
-		
 		if (sectorToAim == AIM_ANGLE_LEFT_DOWN_67|| sectorToAim == AIM_ANGLE_LEFT_UP_67 || sectorToAim == AIM_ANGLE_LEFT_DOWN_22 || sectorToAim == AIM_ANGLE_LEFT_UP_22 || sectorToAim == AIM_ANGLE_LEFT_DOWN_45 || sectorToAim == AIM_ANGLE_LEFT_UP_45 || sectorToAim == AIM_ANGLE_LEFT_CENTER)
 		{
 			return DIR_LEFT;
@@ -462,7 +453,7 @@ public class Gibson : MonoBehaviour
 		{
 			return DIR_RIGHT;
 		}
-		return aimDirection;
+		return horizontalDirection;
 	}
 	
 	public virtual void ActivateShotPower()
@@ -591,9 +582,7 @@ public class Gibson : MonoBehaviour
 				{
 					Simulator.shotsSucces += 1;
 					Simulator.itemsSucces += 1;
-					Item itemHit = null;
-					
-					itemHit = (Item) shotHit.transform.GetComponent(typeof(Item));
+					Item itemHit = (Item) shotHit.transform.GetComponent(typeof(Item));
 					itemHit.Explosion();
 					
 					if (shotHit.transform.gameObject.tag == "item_shot")

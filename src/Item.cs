@@ -42,10 +42,10 @@ public class Item : MonoBehaviour
 		if (Gibson.alive && !Simulator.timeOver)
 		{
 			if (Simulator.IsPlaying())
-				thisTransform.Translate((-UnityEngine.Vector3.up * UnityEngine.Time.deltaTime) * ((float) currentSpeed), UnityEngine.Space.World);
+				thisTransform.Translate((-UnityEngine.Vector3.up * UnityEngine.Time.deltaTime) * currentSpeed, UnityEngine.Space.World);
 		}
 		else
-			thisTransform.Translate((UnityEngine.Vector3.up * UnityEngine.Time.deltaTime) * ((float) currentSpeed), UnityEngine.Space.World);
+			thisTransform.Translate((UnityEngine.Vector3.up * UnityEngine.Time.deltaTime) * currentSpeed, UnityEngine.Space.World);
 	}
 	
 	/// <summary>
