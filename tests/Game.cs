@@ -12,7 +12,7 @@ using Object = UnityEngine.Object;
 static class Game
 {
 	public static Level Start (int width = 800, string language = "en", int seed = 1) {
-		Application.LoadLevel(1);
+		Application.LoadLevel(GameManager.LOAD_LEVELS);
 		UnityEngine.Random.seed = seed;
 		Screen.width = width;
 		Screen.height = 480;

@@ -15,7 +15,7 @@ public class WidgetTests
 	}
 
 	static GameObject Widget (System.Type script) {
-		Application.LoadLevel(1);
+		Application.LoadLevel(GameManager.LOAD_LEVELS);
 		Screen.width = 800;
 		Screen.height = 480;
 		GameObject obj = new GameObject("widget");
